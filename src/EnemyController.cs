@@ -32,7 +32,7 @@ public class EnemyController : MonoBehaviour {
 			for( var i= 0; i < enemy.Length; i++){
 				enemy[i].active = false;
 			}
-			if(index >= pattern.Length-1)
+			if(index >= pattern.Length)
 				index = 0;
 			// Example: the first respawn reads pattern[0] = 1, so enemy[1] moves to xPos[1],
 			// yPos[1] and is shown.
