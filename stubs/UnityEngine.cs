@@ -214,7 +214,8 @@ namespace UnityEngine
 			List<KeyValuePair<IEnumerator, float>> waiting = routines;
 			routines = new List<KeyValuePair<IEnumerator, float>>();
 			foreach (KeyValuePair<IEnumerator, float> r in waiting) {
-				if (Time.time + 0.0001f >= r.Value) Step(r.Key);
+				if (Time.time + 0.0001f >= r.Value) // allowing for the float sum of frame times
+					Step(r.Key);
 				else routines.Add(r);
 			}
 			if (next != null) Load(next);
