@@ -101,7 +101,6 @@ public static class Host {
 
 	static string Describe () {
 		StringBuilder line = new StringBuilder(Engine.loaded);
-		float pixelsPerUnit = Screen.height / (2 * Camera.main.orthographicSize);
 		foreach (GameObject o in Engine.objects) {
 			if (!o.active)
 				continue;
@@ -115,8 +114,7 @@ public static class Host {
 			// An enemy stands in the world that the camera shows; the rest in fractions of the screen.
 			Vector3 p = o.transform.position;
 			if (o.GetComponent("Collider2D"))
-				p = new Vector3(Screen.width / 2 + (p.x - Camera.main.transform.position.x) * pixelsPerUnit,
-					Screen.height / 2 + (p.y - Camera.main.transform.position.y) * pixelsPerUnit, 0);
+				p = Camera.main.WorldToScreenPoint(p);
 			else
 				p = new Vector3(p.x * Screen.width, p.y * Screen.height, 0);
 			if (p.x != 0 || p.y != 0)

@@ -113,6 +113,12 @@ namespace UnityEngine
 			Vector3 c = transform.position;
 			return new Vector3(c.x + (p.x - Screen.width / 2f) * unitsPerPixel, c.y + (p.y - Screen.height / 2f) * unitsPerPixel, c.z + p.z);
 		}
+
+		public Vector3 WorldToScreenPoint (Vector3 p) {
+			float pixelsPerUnit = Screen.height / (2 * orthographicSize);
+			Vector3 c = transform.position;
+			return new Vector3(Screen.width / 2f + (p.x - c.x) * pixelsPerUnit, Screen.height / 2f + (p.y - c.y) * pixelsPerUnit, p.z - c.z);
+		}
 	}
 
 	public static class Time {
