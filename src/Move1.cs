@@ -182,12 +182,12 @@ public class Move1 : MonoBehaviour
         // The firing texture shows for 0.02 s before switching back.
         yield return new WaitForSeconds(0.02f);
         this.playerGun.texture = this.gun;
+        this.bulletText.text = this.bullets.ToString("f0");
         // Only the shot that empties the magazine starts a reload.
         if (this.bullets == 0)
         {
             this.StartCoroutine(this.ReloadAnim());
         }
-        this.bulletText.text = this.bullets.ToString("f0");
     }
 
     public virtual IEnumerator ReloadAnim()
@@ -208,6 +208,7 @@ public class Move1 : MonoBehaviour
         this.playerGun.texture = this.gun;
         // Refill matches the constructor's magazine size of 15.
         this.bullets = 15;
+        this.bulletText.text = this.bullets.ToString("f0");
     }
 
     public virtual void OnMouseDown()
