@@ -139,11 +139,11 @@ public class Move1 : MonoBehaviour
             }
             // The object follows the finger in viewport-like units: y is (mouse y + 100) / screen
             // height, capped at 0.7, so on a 1000 px screen a touch at 500 gives 0.6.
-            float s = Mathf.Clamp((Input.mousePosition.y + 100f) / (float) Screen.height, 0f, 0.7f);
+            float s = Mathf.Clamp((Input.mousePosition.y + 100f) / Screen.height, 0f, 0.7f);
             transform = base.transform;
             vector = new Vector3();
             // The 0.08 offset puts the object slightly right of the finger; z stays at 10.
-            vector.x = Input.mousePosition.x / (float) Screen.width + 0.08f;
+            vector.x = Input.mousePosition.x / Screen.width + 0.08f;
             vector.y = s;
             vector.z = 10f;
             vector2 = vector;

@@ -19,7 +19,7 @@ public class ScenePlay : MonoBehaviour
     public virtual void Awake()
     {
         // Falls back to a SwipeControl on the same object when none is assigned in the Inspector.
-        if (!(bool) swipeCtrl)
+        if (!swipeCtrl)
         {
             swipeCtrl = (SwipeControl) this.GetComponent("SwipeControl");
         }

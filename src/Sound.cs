@@ -16,7 +16,7 @@ public class Sound : MonoBehaviour
     {
         // AudioListener.pause outlives scene loads, so the icon is set to mute if sound was
         // already paused.
-        if ((bool) AudioListener.pause)
+        if (AudioListener.pause)
         {
             this.sound.texture = this.sound_tex[1];
         }
