@@ -37,13 +37,11 @@ public class EnemyController : MonoBehaviour {
 			// Example: the first respawn reads pattern[0] = 1, so enemy[1] moves to xPos[1],
 			// yPos[1] and is shown.
 			int random = pattern[index++];
-			float value = xPos[random];
 			Vector3 position = enemy[random].transform.position;
-			position.x = value;
+			position.x = xPos[random];
 			enemy[random].transform.position = position;
-			value = yPos[random];
 			position = enemy[random].transform.position;
-			position.y= value;
+			position.y= yPos[random];
 			enemy[random].transform.position = position;
 			enemy[random].active = true;
 			

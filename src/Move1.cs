@@ -128,9 +128,6 @@ public class Move1 : MonoBehaviour
         }
         if (this.down)
         {
-            Transform transform;
-            Vector3 vector;
-            Vector3 vector2;
             // While held, pos.x grows by 4.2 every frame.
             this.pos.x = this.pos.x + 4.2f;
             if (!(base.transform.position.y > 0.7f))
@@ -139,15 +136,13 @@ public class Move1 : MonoBehaviour
             }
             // The object follows the finger in viewport-like units: y is (mouse y + 100) / screen
             // height, capped at 0.7, so on a 1000 px screen a touch at 500 gives 0.6.
-            float s = Mathf.Clamp((Input.mousePosition.y + 100f) / Screen.height, 0f, 0.7f);
-            transform = base.transform;
-            vector = new Vector3();
+            float y = Mathf.Clamp((Input.mousePosition.y + 100f) / Screen.height, 0f, 0.7f);
+            Vector3 vector = new Vector3();
             // The 0.08 offset puts the object slightly right of the finger; z stays at 10.
             vector.x = Input.mousePosition.x / Screen.width + 0.08f;
-            vector.y = s;
+            vector.y = y;
             vector.z = 10f;
-            vector2 = vector;
-            transform.position = vector2;
+            base.transform.position = vector;
         }
     }
 
