@@ -26,7 +26,7 @@ public class EnemyController : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		//hide all the object first
-		//instantiate random enemy
+		//instantiate next enemy
 		if(Enemy.die){
 			Enemy.die = false;
 			for( var i= 0; i < enemy.Length; i++){
@@ -36,14 +36,14 @@ public class EnemyController : MonoBehaviour {
 				index = 0;
 			// Example: the first respawn reads pattern[0] = 1, so enemy[1] moves to xPos[1],
 			// yPos[1] and is shown.
-			int random = pattern[index++];
-			Vector3 position = enemy[random].transform.position;
-			position.x = xPos[random];
-			enemy[random].transform.position = position;
-			position = enemy[random].transform.position;
-			position.y= yPos[random];
-			enemy[random].transform.position = position;
-			enemy[random].active = true;
+			int next = pattern[index++];
+			Vector3 position = enemy[next].transform.position;
+			position.x = xPos[next];
+			enemy[next].transform.position = position;
+			position = enemy[next].transform.position;
+			position.y= yPos[next];
+			enemy[next].transform.position = position;
+			enemy[next].active = true;
 			
 		}
 	}
