@@ -1,5 +1,3 @@
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -78,7 +76,7 @@ public class Move1 : MonoBehaviour
     {
         // High score is stored per level under "highScore" plus num, so each level instance keeps
         // its own record; an absent key reads as 0.
-        this.highScore = PlayerPrefs.GetInt(RuntimeServices.op_Addition("highScore", this.num));
+        this.highScore = PlayerPrefs.GetInt("highScore" + this.num);
         this.pos = base.transform.position;
         this.qTo = base.transform.rotation;
     }
@@ -110,17 +108,17 @@ public class Move1 : MonoBehaviour
             if (this.highScore == 0)
             {
                 this.highScore = Move1.score;
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("highScore", this.num), this.highScore);
+                PlayerPrefs.SetInt("highScore" + this.num, this.highScore);
             }
             else if (this.highScore < Move1.score)
             {
                 this.highScore = Move1.score;
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("highScore", this.num), this.highScore);
+                PlayerPrefs.SetInt("highScore" + this.num, this.highScore);
             }
         }
         // Re-reading every frame keeps the label in step with what was just saved, at the cost of
         // a prefs read per frame.
-        this.highScore = PlayerPrefs.GetInt(RuntimeServices.op_Addition("highScore", this.num));
+        this.highScore = PlayerPrefs.GetInt("highScore" + this.num);
         this.highScoreText.text = this.highScore.ToString("f0");
         if (Input.GetMouseButtonUp(0))
         {
