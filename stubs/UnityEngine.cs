@@ -8,8 +8,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace UnityEngine.SocialPlatforms { }
-
 namespace UnityEngine
 {
 	public class Object {
