@@ -67,10 +67,6 @@ public class Move1 : MonoBehaviour
         this.bullets = 15;
     }
 
-    static Move1()
-    {
-    }
-
     public virtual void Start()
     {
         // High score is stored per level under "highScore" plus num, so each level instance keeps

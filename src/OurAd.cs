@@ -12,10 +12,6 @@ public class OurAd : MonoBehaviour
 
     public GameObject admob;
 
-    public OurAd()
-    {
-    }
-
     public virtual void Start()
     {
     }

@@ -15,10 +15,6 @@ public class Play : MonoBehaviour
 
     private CBLocation lScript;
 
-    public Play()
-    {
-    }
-
     public virtual void Start()
     {
         // The AppLovin SDK is keyed and initialised before any ad is requested.

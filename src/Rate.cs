@@ -10,10 +10,6 @@ public class Rate : MonoBehaviour
 
     public AudioClip click;
 
-    public Rate()
-    {
-    }
-
     public virtual void Start()
     {
     }

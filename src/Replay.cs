@@ -10,10 +10,6 @@ public class Replay : MonoBehaviour
 
     public AudioClip click;
 
-    public Replay()
-    {
-    }
-
     public virtual void Start()
     {
         // score is static and survives scene loads, so it is reset when this button's scene

@@ -12,10 +12,6 @@ public class ScenePlay : MonoBehaviour
 
     public AudioClip click;
 
-    public ScenePlay()
-    {
-    }
-
     public virtual void Awake()
     {
         // Falls back to a SwipeControl on the same object when none is assigned in the Inspector.

@@ -8,10 +8,6 @@ public class Sound : MonoBehaviour
 
     public Texture2D[] sound_tex;
 
-    public Sound()
-    {
-    }
-
     public virtual void Start()
     {
         // AudioListener.pause outlives scene loads, so the icon is set to mute if sound was
